@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class BoxScript : MonoBehaviour
+{
+    Transform UpperBox;
+  
+
+    public void UpperBoxControl()
+    {
+
+    }
+}
