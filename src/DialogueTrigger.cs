@@ -23,7 +23,7 @@ public class DialogueTrigger : MonoBehaviour
             VoicesManager.singleton.PlayVoice(CharacterVoice, CharacterLine);
         }
 
-        FindObjectOfType<DialogueManager>().StartDialogue(dialogue);
+        FindObjectOfType<MonologueManager>().StartDialogue(dialogue);
 
         // Destroying the object also removes this trigger collider, so the dialogue fires only
         // once.

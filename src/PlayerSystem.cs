@@ -250,8 +250,8 @@ public class PlayerSystem : MonoBehaviour
 
     public void TeleportTheController(Vector3 newPosition)
     {
-        // Move takes an offset, so the argument shifts the player by that amount and collisions
+        // Move takes an offset, so the player moves by the gap to newPosition and collisions
         // still apply.
-        controller.Move(newPosition);
+        controller.Move(newPosition - transform.position);
     }
 }
