@@ -10,7 +10,8 @@ public static class Program
 {
     static List<GameObject> toActivate = new List<GameObject>();
 
-    // Each line: [count] name name=value ... held for count frames of 1/60 s.
+    // Each line: [count] name name=value ... held for count frames of 1/60 s; "_" stands for a
+    // space in a name ("Mouse_X=1").
     public static void Main()
     {
         Setup();
@@ -22,7 +23,7 @@ public static class Program
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             int count = 1;
             bool counted = words.Length > 0 && int.TryParse(words[0], out count);
-            Input.Hold(counted ? words[1..] : words);
+            Input.Hold(Array.ConvertAll(counted ? words[1..] : words, word => word.Replace('_', ' ')));
             for (int i = 0; i < Math.Max(count, 1) && !Engine.quit; i++)
             {
                 Engine.Frame();
