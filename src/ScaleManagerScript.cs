@@ -3,7 +3,6 @@ using UnityEngine;
 public class ScaleManagerScript : MonoBehaviour
 {
     public Vector3 newScale;
-    public float speed = 10.0f;
 
     private Vector3 origScale;
 
@@ -19,7 +18,7 @@ public class ScaleManagerScript : MonoBehaviour
     {
         // Lerp closes the same share of the gap at any size; once there, the scale lands on
         // newScale exactly and springs back toward the original scale.
-        transform.localScale = Vector3.Lerp(transform.localScale, newScale, speed * Time.deltaTime);
+        transform.localScale = Vector3.Lerp(transform.localScale, newScale, 10 * Time.deltaTime);
         if (Vector3.Distance(transform.localScale, newScale) < 0.01f)
         {
             transform.localScale = newScale;
