@@ -22,7 +22,7 @@ public class E1_OpenerIntrulude : MonoBehaviour
     /// </summary>
     public void NextStory()
     {
-        Time.timeScale = 50;
+        Time.timeScale = 1;
         int _prolouge = 0;
         if (PlayerPrefs.HasKey("SawOpener"))
         {

@@ -21,7 +21,7 @@ public class MonologueManager : MonoBehaviour
 
     private Queue<string> sentences;
 
-    void Start()
+    void Awake()
     {
         sentences = new Queue<string>();
     }

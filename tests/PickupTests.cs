@@ -66,6 +66,19 @@ public class PickupTests : SceneTest
         Assert.StartsWith(monologue.dialogueText.text, sentences[1]);
         Frames(240);
         Assert.False(monologue.TextGUI.activeSelf);
+
+        // A trigger that starts before its manager in the scene still shows the dialogue.
+        Object.Destroy(monologue);
+        MonologueTrigger early = Make("Early").AddComponent<MonologueTrigger>();
+        early._directly = true;
+        early.dialogue = new Dialogue { sentences = sentences };
+        MonologueManager late = Make("Late").AddComponent<MonologueManager>();
+        late.dialogueText = monologue.dialogueText;
+        late.dialogueTextShadow = monologue.dialogueTextShadow;
+        late.TextGUI = monologue.TextGUI;
+        Activate();
+        Frames(1);
+        Assert.True(late.TextGUI.activeSelf);
     }
 
     [Fact]

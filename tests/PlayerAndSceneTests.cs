@@ -62,6 +62,7 @@ public class PlayerAndSceneTests : SceneTest
         };
         Engine.Load(0);
         Frames(1);
+        Assert.Equal(1, Time.timeScale);
         Assert.True(intro._Prolouge.activeSelf);
         Assert.False(intro._MainStory.activeSelf);
 
