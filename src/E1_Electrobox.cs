@@ -67,7 +67,7 @@ public class E1_Electrobox : MonoBehaviour
         // is destroyed.
         if (Lock1 == null && Lock2 == null && Lock3 == null)
         {
-            doorRenderer.material.mainTexture = (Texture)newTexture;
+            doorRenderer.material.mainTexture = newTexture;
             myDoor.SetActive(true);
             myAnimation["Open"].speed = 1;
             myAnimation.Play("Open");
@@ -86,7 +86,7 @@ public class E1_Electrobox : MonoBehaviour
         myFreezerLock.hasElectricity = true;
         myScaleManager.newScale = new Vector3(0.75f, 0.75f, 0.75f);
         
-        doorRenderer.material.mainTexture = (Texture)newTextureB;
+        doorRenderer.material.mainTexture = newTextureB;
         status++;
     }
     //Locomotion-Management

@@ -40,7 +40,7 @@ public class E1_FreezerLock : MonoBehaviour
         myScaleManager.newScale = new Vector3(0.75f, 0.75f, 0.75f);
         if (mygoal.mode == 0)
         {
-            buttonRenderer.material.mainTexture = (Texture)newTexture;
+            buttonRenderer.material.mainTexture = newTexture;
             mygoal.SlideDoorSound.Play();
             mygoal.mode = 1;
             // Area with x between -5.2 and 6.8 and z between 8.2 and 20.2; only an enemy inside it
@@ -56,7 +56,7 @@ public class E1_FreezerLock : MonoBehaviour
       
         else if (mygoal.mode == 1)
         {
-            buttonRenderer.material.mainTexture = (Texture)oldTexture;
+            buttonRenderer.material.mainTexture = oldTexture;
             mygoal.SlideDoorSound.Play();
             mygoal.mode = 0;
             // Closing while the enemy is inside the same area sends it to EnemySpecialGoal through
