@@ -20,7 +20,6 @@ public class BoxCursorScript : MonoBehaviour
     {
 
         RaycastHit hit;
-        Vector3 dir = -Vector3.up;
         Vector3 pos = new Vector3(transform.position.x, transform.position.y + 2, transform.position.z);
         if (Physics.Raycast(pos, -transform.up, out hit))
         {
@@ -34,7 +33,6 @@ public class BoxCursorScript : MonoBehaviour
     /// </summary>
     void FourCast()
     {
-        Vector3 fixposition = new Vector3(transform.position.x, transform.position.y + 2, transform.position.z);
         RaycastHit hit;
         // maxhit starts at 0, so if there are no hits, or only hits below y 0, the cursor goes to
         // y 0.
